@@ -1,0 +1,7 @@
+using UnityEngine;
+
+using CodeStage.AdvancedFPSCounter.Labels;
+
+namespace CodeStage.AdvancedFPSCounter.Labels
+{
+}

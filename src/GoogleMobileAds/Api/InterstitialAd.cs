@@ -1,0 +1,7 @@
+using UnityEngine;
+
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+}
