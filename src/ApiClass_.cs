@@ -81,8 +81,19 @@ public class ApiClass_ : MonoBehaviour {
     public GameObject RematchRequestButton;
     public GameObject[] dummiesForMP;
 	void Start () {
-		
+		StartCoroutine("netStatusCheck");
 	}
+
+    // Every online step reads netStatus_: it follows the device's network, in real time, so that
+    // the network countdown of a paused match sees the network come back.
+    IEnumerator netStatusCheck()
+    {
+        while (true)
+        {
+            PlayerPrefs.SetString("netStatus_", Application.internetReachability == NetworkReachability.NotReachable ? "NetNotReachable" : "NetVerified");
+            yield return StartCoroutine(CoroutineUtil.WaitForRealSeconds(0.5f));
+        }
+    }
 
     public void startnetworkControl()
     {

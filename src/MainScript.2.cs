@@ -735,4 +735,394 @@ public partial class MainScript : MonoBehaviour {
 		
 		
 	}
+
+	// Panels that open and close, in the pattern of seniorNeedOpen and seniorNeedClose.
+	void panelIn(GameObject g){
+		g.SetActive (true);
+		TweenAlpha.Begin (g, 0.3f, 1f);
+	}
+
+	void panelOut(GameObject g){
+		StartCoroutine ("panelDeaktif", g);
+		TweenAlpha.Begin (g, 0.3f, 0f);
+	}
+
+	public void insuffGoldOpen(){
+		insufficientGoldOpenFlag = true;
+		panelIn (insuffPanel);
+	}
+
+	public void insuffGoldClose(){
+		insufficientGoldOpenFlag = false;
+		panelOut (insuffPanel);
+	}
+
+	public void insuffGold_formClose(){
+		insufficientGoldFormOpenFlag = false;
+		panelOut (insuffGoldinFormPanel);
+	}
+
+	public void inGoldPanelClose(){
+		inClickGoldOpenFlag = false;
+		panelOut (clickGoldPanel);
+	}
+
+	public void amateurNeedOpen(){
+		inNeedCompleteAmateur = true;
+		panelIn (needAmateurPanel);
+	}
+
+	public void amateurNeedClose(){
+		inNeedCompleteAmateur = false;
+		panelOut (needAmateurPanel);
+	}
+
+	public void youCantRestartClose(){
+		youcantrestartFlag = false;
+		panelOut (youcantrestartPanel);
+	}
+
+	public void firstRegisterClose(){
+		firstRegistertoMultiplayer = false;
+		panelOut (firstRegisterScreenPanel);
+	}
+
+	public void tournamentSureQuitOpen(){
+		tournamentSureQuitFlag = true;
+		panelIn (tournamentSurePanel);
+	}
+
+	public void tournamentSureQuitClose(){
+		tournamentSureQuitFlag = false;
+		panelOut (tournamentSurePanel);
+	}
+
+	public void settingsMenuOut(){
+		settingsOpenFlag = false;
+		panelOut (settingsPanel);
+	}
+
+	public void leaderBoardFullMenuOut(){
+		leaderBoardFullFlag = false;
+		panelOut (leaderBoardFullPanel);
+	}
+
+	public void openBigLeaderBoardButtonOut(){
+		inBigLeaderBoardFlag = false;
+	}
+
+	public void RematchRequestMenuOut(){
+		multiRematchRequestFlag = false;
+		panelOut (MultiRematchRequestPanel);
+	}
+
+	public void netProblemMenuIn(){
+		netProblemDetectFlag = true;
+		panelIn (netProblemDetectedPanel);
+	}
+
+	public void netProblemMenuOut(){
+		netProblemDetectFlag = false;
+		panelOut (netProblemDetectedPanel);
+	}
+
+	public void MuliplayerMenuIn(){
+		multiplayerOpenFlag = true;
+		panelIn (MuliplayerMenuPanel);
+	}
+
+	public void MuliplayerMenuOut(){
+		multiplayerOpenFlag = false;
+		panelOut (MuliplayerMenuPanel);
+	}
+
+	public void connectionErrorFirstOut(){
+		connectionErrorOpenFlag = false;
+		panelOut (networkErrorPanelObj);
+	}
+
+	public void firstconnectionErrorFirstIn(){
+		firstconnectionErrorOpenFlag = true;
+		panelIn (firstnetworkErrorPanelObj);
+	}
+
+	public void firstconnectionErrorFirstOut(){
+		firstconnectionErrorOpenFlag = false;
+		panelOut (firstnetworkErrorPanelObj);
+	}
+
+	public void serverErrorOccurredFirstIn(){
+		serverErrorOccurred = true;
+		panelIn (ServerErrorOccurredObj);
+	}
+
+	public void serverErrorOccurredFirstOut(){
+		serverErrorOccurred = false;
+		panelOut (ServerErrorOccurredObj);
+	}
+
+	public void openRoomsButtonOut(){
+		joinRoomFlag = false;
+		panelOut (joinRoomPanelObj);
+	}
+
+	/// <summary>
+	/// Leaves the rooms for the opponent search, which takes the multiplayer menu's place.
+	/// </summary>
+	public void openRoomsButtonOutMulti(){
+		openRoomsButtonOut ();
+		MuliplayerMenuOut ();
+	}
+
+	public void openStartMatchButtonIn(){
+		inMultiOppSearching = true;
+		panelIn (startingMultiplayerMatchObj);
+	}
+
+	public void openStartMatchButtonOut(){
+		inMultiOppSearching = false;
+		panelOut (startingMultiplayerMatchObj);
+	}
+
+	public void areyousureexitButtonIn(){
+		areyousureexitPanel = true;
+		panelIn (areyousureexitPanelObj);
+	}
+
+	public void areyousureexitButtonOut(){
+		areyousureexitPanel = false;
+		panelOut (areyousureexitPanelObj);
+	}
+
+	/// <summary>
+	/// The confirm of the are-you-sure panel: an online match left counts as a loss.
+	/// </summary>
+	public void areyousureexitButtonLeave(){
+		areyousureexitButtonOut ();
+		GameObject.Find ("Online Root").GetComponent<ApiClass_> ().endGameFunction (1);
+		returnMenuinGame ();
+	}
+
+	public void dailyRewPanelOpen(){
+		dailyRewardOpenFlag = true;
+		panelIn (dailyRewPanel);
+	}
+
+	IEnumerator startInit(){
+		u = GameObject.Find ("SoccerBall").GetComponent<powerUps_> ();
+		tournamentCheck ();
+		for (int i = 0; i < gameObject.GetComponent<Customization> ().goldBarLabels.Length; i++) {
+			gameObject.GetComponent<Customization> ().goldBarLabels [i].GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("currentGold_").ToString ();
+		}
+		StartCoroutine (requestVideoAds ());
+		yield return null;
+	}
+
+	/// <summary>
+	/// The quit prompt counts 3, 2, 1; a second back press meanwhile quits (Update).
+	/// </summary>
+	IEnumerator quitFunction(){
+		quitFlag = true;
+		GameObject counter = GameObject.Find ("quittimercounter");
+		for (int i = 3; i > 0; i--) {
+			counter.GetComponent<UILabel> ().text = i.ToString ();
+			yield return new WaitForSeconds (1f);
+		}
+		quitPanelObj.SetActive (false);
+		quitFlag = false;
+	}
+
+	// Play. The ball in the red goal is a blue goal; the side that conceded kicks off next.
+	public IEnumerator blueGoal_InFunction(){
+		blueTeamScore++;
+		totalGoalCount++;
+		for (int i = 0; i < blueScoreStatusLabel.Length; i++)
+			blueScoreStatusLabel [i].GetComponent<UILabel> ().text = blueTeamScore.ToString ();
+		sira_Red = true;
+		return goalShow (blueTeamScore);
+	}
+
+	public IEnumerator redGoal_InFunction(){
+		redTeamScore++;
+		totalGoalCount++;
+		for (int i = 0; i < redScoreStatusLabel.Length; i++)
+			redScoreStatusLabel [i].GetComponent<UILabel> ().text = redTeamScore.ToString ();
+		sira_Red = false;
+		return goalShow (redTeamScore);
+	}
+
+	IEnumerator goalShow(int score){
+		goalWidgetEnable = true;
+		panelIn (GoalPanelObj);
+		yield return new WaitForSeconds (1.5f);
+		panelOut (GoalPanelObj);
+		goalWidgetEnable = false;
+		if (score >= goalThreshold) {
+			matchEnd ();
+		} else {
+			startRound ();
+		}
+	}
+
+	// Out over a line: the other side kicks off.
+	public IEnumerator redAut_InFunction(){
+		sira_Red = false;
+		return autShow ();
+	}
+
+	public IEnumerator blueAut_InFunction(){
+		sira_Red = true;
+		return autShow ();
+	}
+
+	IEnumerator autShow(){
+		totalBoundCount++;
+		panelIn (AutPanelObj);
+		yield return new WaitForSeconds (1.5f);
+		panelOut (AutPanelObj);
+		startRound ();
+	}
+
+	/// <summary>
+	/// One ball scores or goes out once: closed until the next round starts.
+	/// </summary>
+	public void goalFlagChangerTrigger(){
+		canGoal = false;
+		canAutTrig = false;
+	}
+
+	public void autFlagChangerTrigger(){
+		canGoal = false;
+		canAutTrig = false;
+	}
+
+	/// <summary>
+	/// A round: the ball at the centre, the players at their spots, the computer's kick-off.
+	/// </summary>
+	public void startRound(){
+		_Top.transform.position = new Vector3 (0f, 2f, 0f);
+		_Top.GetComponent<Rigidbody> ().velocity = Vector3.zero;
+		_Top.GetComponent<Rigidbody2D> ().velocity = Vector2.zero;
+		playersReset ();
+		Player_AI2 ai = GameObject.Find ("PluginDeposu").GetComponent<Player_AI2> ();
+		ai.resetVariables ();
+		if (cpuMode) {
+			ai.StartCoroutine ("startDelay", 0f);
+		}
+		GoalPanelObj.SetActive (false);
+		AutPanelObj.SetActive (false);
+		endgamePanel.SetActive (false);
+		goalWidgetEnable = false;
+		canGoal = true;
+		canAutTrig = true;
+	}
+
+	void matchEnd(){
+		gameEndFlag = true;
+		macBittimi = true;
+		bool redWon = redTeamScore > blueTeamScore;
+		if (PlayerPrefs.GetInt ("isMultiplayer_") == 1) {
+			panelIn (MultiEndGamePanel);
+			endGameMultiWinSprite1.SetActive (redWon);
+			endGameMultiWinSprite2.SetActive (!redWon);
+			GameObject.Find ("Online Root").GetComponent<ApiClass_> ().endGameFunction (0);
+		} else {
+			panelIn (endgamePanel);
+			endGameWinSprite1.SetActive (redWon);
+			endGameWinSprite2.SetActive (!redWon);
+		}
+		if (PlayerPrefs.GetInt ("isThisTournamentMatch") == 1) {
+			tournamentMatchEnd (redWon);
+		}
+	}
+
+	public void Kale_OutFunction(){
+		blueKale.SetActive (false);
+		redKale.SetActive (false);
+	}
+
+	// Tournaments: the player is red against the computer; a first match, then the final.
+	const int firstLossGold = 50, runnerUpGold = 150, championGold = 500;
+	int tournamentRewardGold;
+
+	public void countrySelect(int index){
+		PlayerPrefs.SetString ("myCountry", countries [index]);
+		PlayerPrefs.SetInt ("CountrySelected", 1);
+		chooseCountryClose ();
+		FixturStarting ();
+	}
+
+	public void FixturStarting(){
+		inFixtureOpenFlag = true;
+		panelIn (fixturPanel);
+		bool final = PlayerPrefs.GetInt ("turnuvaReadymatch2Start") == 1;
+		if (!final) {
+			PlayerPrefs.SetInt ("turnuvaReadymatch1Start", 1);
+		}
+		fiksturStartbuttonMatch1.SetActive (!final);
+		fiksturStartbuttonMatch2.SetActive (final);
+	}
+
+	public void FixturClose(){
+		inFixtureOpenFlag = false;
+		panelOut (fixturPanel);
+	}
+
+	public void tournamentMatchStart(){
+		PlayerPrefs.SetInt ("isThisTournamentMatch", 1);
+		FixturClose ();
+		startSecondMatchAfterFirstWininTournament.SetActive (false);
+		GameObject.Find ("MainMenuButtonsPanel").GetComponent<MainMenuScript> ().onePlayergo ();
+	}
+
+	void tournamentMatchEnd(bool won){
+		if (PlayerPrefs.GetInt ("turnuvaReadymatch2Start") == 0) {
+			if (won) {
+				PlayerPrefs.SetInt ("turnuvaReadymatch2Start", 1);
+				panelIn (startSecondMatchAfterFirstWininTournament);
+			} else {
+				tournamentEnds (getRewardAfterFirstLoseinTournament, getRewardText_afterEndTournamentFirstLoss, firstLossGold);
+			}
+		} else if (won) {
+			champLabel.SetActive (true);
+			if (PlayerPrefs.GetInt ("whichTournament") == 1) {
+				PlayerPrefs.SetInt ("tournament_1completed_1time", 1);
+			} else if (PlayerPrefs.GetInt ("whichTournament") == 2) {
+				PlayerPrefs.SetInt ("tournament_2completed_1time", 1);
+			}
+			tournamentEnds (getRewardAfterSecondWininTournament, getRewardText_afterEndTournament, championGold);
+		} else {
+			runnerupLabel.SetActive (true);
+			tournamentEnds (getRewardAfterSecondLoseinTournament, getRewardText_afterEndTournamentSecLoss, runnerUpGold);
+		}
+	}
+
+	void tournamentEnds(GameObject rewardPanel, GameObject rewardText, int gold){
+		PlayerPrefs.SetInt ("is_in_tournament", 0);
+		PlayerPrefs.SetInt ("CountrySelected", 0);
+		tournamentRewardGold = gold;
+		canClaimGold = true;
+		rewardText.GetComponent<UILabel> ().text = gold.ToString ();
+		panelIn (rewardPanel);
+	}
+
+	/// <summary>
+	/// The reward panel's button: the gold is given once.
+	/// </summary>
+	public void getTournamentReward(){
+		if (!canClaimGold) {
+			return;
+		}
+		canClaimGold = false;
+		GameObject.FindWithTag ("effectSource").gameObject.GetComponent<effectController> ().bigwingold ();
+		PlayerPrefs.SetInt ("currentGold_", PlayerPrefs.GetInt ("currentGold_") + tournamentRewardGold);
+		for (int i = 0; i < gameObject.GetComponent<Customization> ().goldBarLabels.Length; i++) {
+			gameObject.GetComponent<Customization> ().goldBarLabels [i].GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("currentGold_").ToString ();
+		}
+		getRewardAfterFirstLoseinTournament.SetActive (false);
+		getRewardAfterSecondWininTournament.SetActive (false);
+		getRewardAfterSecondLoseinTournament.SetActive (false);
+		returnMenuinGameAfterTournamentEnds ();
+		tournamentCheck ();
+	}
 }

@@ -458,7 +458,7 @@ public partial class MainScript : MonoBehaviour {
       		StartCoroutine ("panelDeaktif",controlButtons[i]);
       redttacking =false;
 			blueAttacking =false;
-			GameObject.Find("PluginDeposu").gameObject.GetComponent<Player_AI>().resetVariables();
+			GameObject.Find("PluginDeposu").gameObject.GetComponent<Player_AI2>().resetVariables();
 
 	}
 	/// <summary>

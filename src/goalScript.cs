@@ -35,9 +35,9 @@ public class goalScript : MonoBehaviour
 
 	//Biraz bekleme yapıyor. Eğer goal fonksiyonu düzgün işlenmemişse zıplamayı tekrardan açıyor
 	IEnumerator externalFactorChanger() {
-		GameObject.Find ("PluginDeposu").gameObject.GetComponent<Player_AI> ().canJumpNow_ExternalFactor = false;
+		GameObject.Find ("PluginDeposu").gameObject.GetComponent<Player_AI2> ().canJumpNow_ExternalFactor = false;
 		yield return new WaitForSeconds(1.55f);
-		GameObject.Find ("PluginDeposu").gameObject.GetComponent<Player_AI> ().canJumpNow_ExternalFactor = true;
+		GameObject.Find ("PluginDeposu").gameObject.GetComponent<Player_AI2> ().canJumpNow_ExternalFactor = true;
 	}
 
 }
