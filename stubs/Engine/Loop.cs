@@ -62,6 +62,8 @@ namespace UnityEngine
 		internal static List<MonoBehaviour> pendingAwake = new List<MonoBehaviour> ();
 		internal static List<AsyncOperation> loads = new List<AsyncOperation> ();
 		internal static bool loading;
+		/// <summary>Every object that stands, active or not.</summary>
+		public static IEnumerable<GameObject> Objects { get { return objects; } }
 		/// <summary>Builds the scene of that index; set by the host.</summary>
 		public static Action<int> sceneLoader;
 		/// <summary>Set by Application.Quit.</summary>
@@ -173,13 +175,22 @@ namespace UnityEngine
 			if (c.wait is IEnumerator nested) c.wait = Start (c.owner, nested, null);
 		}
 
+		static readonly Dictionary<(Type, string, bool), MethodInfo> methods = new Dictionary<(Type, string, bool), MethodInfo> ();
+
 		internal static MethodInfo FindMethod (Type type, string name, object value)
+		{
+			if (!methods.TryGetValue ((type, name, value != null), out MethodInfo found))
+				methods [(type, name, value != null)] = found = Lookup (type, name, value != null);
+			return found;
+		}
+
+		static MethodInfo Lookup (Type type, string name, bool withValue)
 		{
 			for (Type t = type; t != null; t = t.BaseType) {
 				foreach (MethodInfo m in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (m.Name != name) continue;
 					int n = m.GetParameters ().Length;
-					if (n == 0 || (n == 1 && value != null)) return m;
+					if (n == 0 || (n == 1 && withValue)) return m;
 				}
 			}
 			return null;
