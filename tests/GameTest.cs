@@ -73,8 +73,8 @@ public abstract class GameTest : IDisposable {
 		Do ("send \"Online Root\" startFake", "wait 5", "type nicknameField " + nick, "send \"Online Root\" tryRegisterUsername", "wait 8");
 	}
 
-	/// <summary>Enters room 1 and waits for the match against the opponent found.</summary>
-	protected string OnlineMatch () {
-		return Do ("setpref currentGold_ 500", "send \"Online Root\" mpRoom_1", "wait 12");
+	/// <summary>Counts who is online, enters room 1 and waits for the match against the opponent found.</summary>
+	protected void OnlineMatch () {
+		Do ("send \"Online Root\" getHourlyOnlineCount", "setpref currentGold_ 500", "send \"Online Root\" mpRoom_1", "wait 12");
 	}
 }

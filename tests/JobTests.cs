@@ -334,13 +334,12 @@ public class JobTests : GameTest {
 		Online ();
 		Menu ();
 		Register ("Tester");
-		Do ("send \"Online Root\" getHourlyOnlineCount", "wait 0.5");
-		Assert.Equal ("15 Online", Label ("ONLINECOUNT_1"));
 		Do ("setpref currentGold_ 50", "send \"Online Root\" mpRoom_1", "wait 0.5");
 		Assert.True (Obj ("insuffPanel").activeSelf);
 		Assert.Equal (50, Gold);
 		Do ("key Escape", "wait 0.5");
 		OnlineMatch ();
+		Assert.Equal ("15 Online", Label ("ONLINECOUNT_1"));
 		Assert.Equal (400, Gold);
 		Assert.True (M._1player && PlayerPrefs.GetInt ("isMultiplayer_") == 1);
 		bool red = PlayerPrefs.GetInt ("currentSide") == 0;
