@@ -83,7 +83,6 @@ namespace UnityEngine
 		public const string BaseVariable = "GAME_SERVER_URL";
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (10) };
 
-		public string url { get; private set; }
 		public byte[] bytes { get; private set; }
 		public string text { get; private set; }
 		public string error { get; private set; }
@@ -92,7 +91,6 @@ namespace UnityEngine
 
 		public WWW (string url)
 		{
-			this.url = url;
 			bytes = new byte[0];
 			text = "";
 			string server = Environment.GetEnvironmentVariable (BaseVariable);

@@ -5,26 +5,18 @@ using System;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Impulse, VelocityChange }
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity;
 		public float mass = 1f;
-		public bool isKinematic, useGravity = true;
 		/// <summary>Changes the velocity as the force does over one physics step.</summary>
 		public void AddForce (Vector3 force) { velocity = velocity + force * (Time.fixedDeltaTime / mass); }
-		public void AddForce (Vector3 force, ForceMode mode)
-		{
-			if (mode == ForceMode.Force) AddForce (force);
-			else velocity = velocity + (mode == ForceMode.Impulse ? force / mass : force);
-		}
 	}
 
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float mass = 1f, gravityScale = 1f;
+		public float mass = 1f;
 		public void AddForce (Vector2 force) { velocity = velocity + force * (Time.fixedDeltaTime / mass); }
 	}
 

@@ -46,10 +46,6 @@ namespace UnityEngine
 			foreach (Coroutine c in Engine.coroutines)
 				if (c.owner == this && c.name == methodName) c.done = true;
 		}
-		public void StopAllCoroutines ()
-		{
-			foreach (Coroutine c in Engine.coroutines) if (c.owner == this) c.done = true;
-		}
 	}
 
 	/// <summary>What the host uses to run the game: objects, the frame loop and scene loading.</summary>

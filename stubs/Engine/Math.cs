@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
-		public static Vector2 operator / (Vector2 a, float d) { return new Vector2 (a.x / d, a.y / d); }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
 		public override string ToString () { return "(" + x.ToString ("0.00") + ", " + y.ToString ("0.00") + ")"; }
@@ -79,7 +78,6 @@ namespace UnityEngine
 	public class AnimationCurve
 	{
 		bool eased;
-		public static AnimationCurve Linear (float t0, float v0, float t1, float v1) { return new AnimationCurve (); }
 		public static AnimationCurve EaseInOut (float t0, float v0, float t1, float v1) { return new AnimationCurve { eased = true }; }
 		public float Evaluate (float t) { return eased ? t * t * (3 - 2 * t) : t; }
 	}
@@ -89,7 +87,6 @@ namespace UnityEngine
 		public static float Ceil (float f) { return (float)Math.Ceiling (f); }
 		public static float Clamp01 (float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
 	}
 
 	/// <summary>Seeded, so runs repeat.</summary>

@@ -34,11 +34,6 @@ namespace UnityEngine
 			copy.transform.rotation = rotation;
 			return copy;
 		}
-		public static T Instantiate<T> (T original) where T : Object
-		{
-			GameObject g = original as GameObject;
-			return (T)(object)Instantiate (g, g.transform.position, g.transform.rotation);
-		}
 
 		public static void Destroy (Object o)
 		{
@@ -163,8 +158,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public void SendMessage (string method) { gameObject.SendMessage (method); }
-		public void SendMessage (string method, object value) { gameObject.SendMessage (method, value); }
 	}
 
 	public class Behaviour : Component
@@ -188,7 +181,6 @@ namespace UnityEngine
 				if (value != null) value.children.Add (this);
 			}
 		}
-		public void SetParent (Transform p) { parent = p; }
 		/// <summary>World position: the parents' positions added up (rotation and scale of parents are not applied).</summary>
 		public Vector3 position {
 			get { return _parent == null ? localPosition : _parent.position + localPosition; }
