@@ -73,6 +73,13 @@ public abstract class GameTest : IDisposable {
 		Do ("send \"Online Root\" startFake", "wait 5", "type nicknameField " + nick, "send \"Online Root\" tryRegisterUsername", "wait 8");
 	}
 
+	/// <summary>The server stand-in, and the player on it as Tester.</summary>
+	protected void OnlinePlayer () {
+		Online ();
+		Menu ();
+		Register ("Tester");
+	}
+
 	/// <summary>Counts who is online, enters room 1 and waits for the match against the opponent found.</summary>
 	protected void OnlineMatch () {
 		Do ("send \"Online Root\" getHourlyOnlineCount", "setpref currentGold_ 500", "send \"Online Root\" mpRoom_1", "wait 12");

@@ -314,9 +314,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void FullLeaderboardPages () {
-		Online ();
-		Menu ();
-		Register ("Tester");
+		OnlinePlayer ();
 		Do ("send \"Online Root\" LeaderBoardFullStart", "wait 0.5");
 		Assert.Equal ("PAGE [FBC000FF]2.[-]", Label ("LPage"));
 		Assert.Equal ("[00ff00]Tester[-]", Label ("LNobjs5"));
@@ -331,9 +329,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void OnlineRoomMatchAndItsResult () {
-		Online ();
-		Menu ();
-		Register ("Tester");
+		OnlinePlayer ();
 		Do ("setpref currentGold_ 50", "send \"Online Root\" mpRoom_1", "wait 0.5");
 		Assert.True (Obj ("insuffPanel").activeSelf);
 		Assert.Equal (50, Gold);
@@ -357,9 +353,7 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void NetworkProblemCountsDownThenPlaysOnOrDisconnects () {
-		Online ();
-		Menu ();
-		Register ("Tester");
+		OnlinePlayer ();
 		OnlineMatch ();
 		Do ("net off", "wait 1");
 		Assert.True (Obj ("netProblemDetectedPanel").activeSelf);

@@ -182,9 +182,7 @@ public class RuleTests : GameTest {
 
 	[Fact]
 	public void LeavingAnOnlineMatchCountsAsALoss () {
-		Online ();
-		Menu ();
-		Register ("Tester");
+		OnlinePlayer ();
 		OnlineMatch ();
 		Do ("key Escape", "wait 0.5");
 		Assert.True (Obj ("areyousureexitPanelObj").activeSelf);
