@@ -48,7 +48,6 @@ namespace UnityEngine
 		public static string GetString (string key) { return GetString (key, ""); }
 		public static string GetString (string key, string otherwise) { return values.TryGetValue (key, out object v) && v is string s ? s : otherwise; }
 		public static void SetString (string key, string value) { values [key] = value; }
-		public static bool HasKey (string key) { return values.ContainsKey (key); }
 		public static void DeleteAll () { values.Clear (); }
 	}
 

@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
-		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
@@ -70,8 +69,6 @@ namespace UnityEngine
 		public Vector3 center, size;
 		public Bounds (Vector3 center, Vector3 size) { this.center = center; this.size = size; }
 		public Vector3 extents { get { return size / 2; } }
-		public Vector3 min { get { return center - extents; } }
-		public Vector3 max { get { return center + extents; } }
 	}
 
 	/// <summary>A curve from 0 to 1 over time 0 to 1: linear, or eased in and out.</summary>
