@@ -156,6 +156,7 @@ public class ApiClass_ : MonoBehaviour {
                     GameObject.Find("MainObj").GetComponent<MainScript>().netProblemMenuOut();
                     yield return StartCoroutine(CoroutineUtil.WaitForRealSeconds(0.2f));
                     Time.timeScale = lastTimeScale;
+                    StartCoroutine("networkControl");
                     yield break;
                 }
             }

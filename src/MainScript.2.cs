@@ -652,6 +652,38 @@ public partial class MainScript : MonoBehaviour {
 	}
 	
 	/// <summary>
+	/// The pause menu's rematch button: online and tournament matches can't start over, and stay
+	/// paused under youcantrestartPanel; any other match starts over at 0-0 in the same mode.
+	/// </summary>
+	public void restartFunction(){
+		if (PlayerPrefs.GetInt ("isMultiplayer_") == 1 || PlayerPrefs.GetInt ("isThisTournamentMatch") == 1) {
+			youcantrestartFlag = true;
+			panelIn (youcantrestartPanel);
+		} else {
+			contiuneFunction ();
+			resetAllVariablesForStart ();
+			startRound ();
+		}
+	}
+
+	// The match settings panel's buttons; matchSettingsInitialize reads the saved keys.
+	public void powerUpStatus(int status){
+		PlayerPrefs.SetInt ("powerUpStatus_", status);
+	}
+
+	public void weatherStatus(int status){
+		PlayerPrefs.SetInt ("weatherStatus_", status);
+	}
+
+	public void endlessModeChange(){
+		endlessMode = !endlessMode;
+	}
+
+	public void oneButtonModeChange(){
+		oneButtonMode = !oneButtonMode;
+	}
+
+	/// <summary>
 	/// Returns the time scale and buttons to their state during play, without the pause menu, so
 	/// the main menu does not open frozen.
 	/// </summary>
@@ -762,6 +794,11 @@ public partial class MainScript : MonoBehaviour {
 		panelOut (insuffGoldinFormPanel);
 	}
 
+	public void inGoldPanelOpen(){
+		inClickGoldOpenFlag = true;
+		panelIn (clickGoldPanel);
+	}
+
 	public void inGoldPanelClose(){
 		inClickGoldOpenFlag = false;
 		panelOut (clickGoldPanel);
@@ -797,9 +834,19 @@ public partial class MainScript : MonoBehaviour {
 		panelOut (tournamentSurePanel);
 	}
 
+	public void settingsMenuIn(){
+		settingsOpenFlag = true;
+		panelIn (settingsPanel);
+	}
+
 	public void settingsMenuOut(){
 		settingsOpenFlag = false;
 		panelOut (settingsPanel);
+	}
+
+	public void leaderBoardFullMenuIn(){
+		leaderBoardFullFlag = true;
+		panelIn (leaderBoardFullPanel);
 	}
 
 	public void leaderBoardFullMenuOut(){
@@ -809,6 +856,11 @@ public partial class MainScript : MonoBehaviour {
 
 	public void openBigLeaderBoardButtonOut(){
 		inBigLeaderBoardFlag = false;
+	}
+
+	public void RematchRequestMenuIn(){
+		multiRematchRequestFlag = true;
+		panelIn (MultiRematchRequestPanel);
 	}
 
 	public void RematchRequestMenuOut(){
@@ -859,6 +911,11 @@ public partial class MainScript : MonoBehaviour {
 	public void serverErrorOccurredFirstOut(){
 		serverErrorOccurred = false;
 		panelOut (ServerErrorOccurredObj);
+	}
+
+	public void openRoomsButtonIn(){
+		joinRoomFlag = true;
+		panelIn (joinRoomPanelObj);
 	}
 
 	public void openRoomsButtonOut(){
@@ -1006,6 +1063,8 @@ public partial class MainScript : MonoBehaviour {
 		playersReset ();
 		Player_AI2 ai = GameObject.Find ("PluginDeposu").GetComponent<Player_AI2> ();
 		ai.resetVariables ();
+		GameObject.Find ("areaEffectorRight").GetComponent<areaEffector> ().rightFirstHit_inNewRound = false;
+		GameObject.Find ("areaEffectorLeft").GetComponent<areaEffector> ().leftFirstHit_inNewRound = false;
 		if (cpuMode) {
 			ai.StartCoroutine ("startDelay", 0f);
 		}
@@ -1085,6 +1144,7 @@ public partial class MainScript : MonoBehaviour {
 			}
 		} else if (won) {
 			champLabel.SetActive (true);
+			runnerupLabel.SetActive (false);
 			if (PlayerPrefs.GetInt ("whichTournament") == 1) {
 				PlayerPrefs.SetInt ("tournament_1completed_1time", 1);
 			} else if (PlayerPrefs.GetInt ("whichTournament") == 2) {
@@ -1092,6 +1152,7 @@ public partial class MainScript : MonoBehaviour {
 			}
 			tournamentEnds (getRewardAfterSecondWininTournament, getRewardText_afterEndTournament, championGold);
 		} else {
+			champLabel.SetActive (false);
 			runnerupLabel.SetActive (true);
 			tournamentEnds (getRewardAfterSecondLoseinTournament, getRewardText_afterEndTournamentSecLoss, runnerUpGold);
 		}

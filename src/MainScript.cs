@@ -256,6 +256,7 @@ public partial class MainScript : MonoBehaviour {
 		// Keeps the screen awake during matches, which are played without touch for long
 		// stretches.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		GameObject.Find("Main Camera").GetComponent<Camera>().OrthographicBounds();
 		_1player = false;
 		_cpuvscpumode = false;
 		_2players = false;
@@ -416,6 +417,11 @@ public partial class MainScript : MonoBehaviour {
 		multiRematchRequestFlag = false;
 		multiplayerOpenFlag=false;
 		connectionErrorOpenFlag=false;
+		netProblemDetectFlag = false;
+		netProblemDetectedPanel.SetActive(false);
+		endgamePanel.SetActive(false);
+		MultiEndGamePanel.SetActive(false);
+		startSecondMatchAfterFirstWininTournament.SetActive(false);
 		PlayerPrefs.SetInt("isMultiplayer_",0);
 		PlayerPrefs.SetInt("isThisTournamentMatch",0);
 		PlayerPrefs.SetInt("turnuvaReadymatch1Start",0);

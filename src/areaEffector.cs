@@ -15,7 +15,7 @@ public class areaEffector : MonoBehaviour {
 
     /// <summary>
     /// The first ball entry in a round only arms the zone, so a ball crossing it at round start
-    /// keeps its speed. The code shown never sets this back to false.
+    /// keeps its speed. MainScript.startRound sets both back to false for each new round.
     /// </summary>
     public bool rightFirstHit_inNewRound = false;
     public bool leftFirstHit_inNewRound = false;

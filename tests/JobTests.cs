@@ -91,6 +91,8 @@ public class JobTests : GameTest {
 		Assert.True (M.gameEndFlag && M.macBittimi);
 		Assert.True (Obj ("endgamePanel").activeSelf && Obj ("endGameWinSprite2").activeSelf);
 		Assert.False (Obj ("endGameWinSprite1").activeSelf);
+		Do ("send MainObj returnMenuinGame", "wait 0.5");
+		Assert.False (Obj ("endgamePanel").activeSelf);
 	}
 
 	[Fact]
@@ -150,15 +152,21 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void SlowdownZonesAndSideLaunchers () {
-		Menu ();
+		OnePlayerMatch ();
 		Rigidbody2D ball = Get<Rigidbody2D> ("Top");
 		ball.velocity = new Vector2 (7.2f, -3.6f);
-		Do ("touch Top areaEffectorRight");
+		Do ("touch Top areaEffectorRight", "touch Top areaEffectorLeft");
 		Assert.Equal (7.2f, ball.velocity.x);
 		Do ("touch Top areaEffectorRight");
 		Assert.Equal (2f, ball.velocity.x, 3);
 		Assert.Equal (-1f, ball.velocity.y, 3);
 		Do ("touch Top areaEffectorRight");
+		Assert.Equal (2f, ball.velocity.x, 3);
+		Do ("touch Top redGoalTrigger", "wait 1.6");
+		ball.velocity = new Vector2 (7.2f, -3.6f);
+		Do ("touch Top areaEffectorRight", "touch Top areaEffectorLeft");
+		Assert.Equal (7.2f, ball.velocity.x);
+		Do ("touch Top areaEffectorLeft");
 		Assert.Equal (2f, ball.velocity.x, 3);
 		ball.velocity = Vector2.zero;
 		SpriteRenderer light = Obj ("shooterLeft").transform.Find ("New Sprite").GetComponent<SpriteRenderer> ();
@@ -175,26 +183,37 @@ public class JobTests : GameTest {
 
 	[Fact]
 	public void CameraBoundsGiveTheGoalPositions () {
+		MainScript.redKaleXPos = MainScript.blueKaleXPos = MainScript.saverTopPos = 0;
 		Do ("wait 1.2");
-		Bounds b = Get<Camera> ("Main Camera").OrthographicBounds ();
-		Assert.Equal (17.78f, b.size.x, 2);
-		Assert.Equal (10f, b.size.y, 2);
 		Assert.Equal (8.59f, MainScript.redKaleXPos, 2);
 		Assert.Equal (-8.59f, MainScript.blueKaleXPos, 2);
 		Assert.Equal (13f, MainScript.saverTopPos, 2);
+		Bounds b = Get<Camera> ("Main Camera").OrthographicBounds ();
+		Assert.Equal (17.78f, b.size.x, 2);
+		Assert.Equal (10f, b.size.y, 2);
 	}
 
 	[Fact]
-	public void PauseResumeMenuAndQuit () {
+	public void PauseResumeRestartMenuAndQuit () {
 		OnePlayerMatch ();
-		Do ("key Escape", "wait 0.5");
+		Do ("touch Top blueGoalTrigger", "wait 1.6", "key Escape", "wait 0.5");
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (Obj ("InGamePanel").activeSelf);
 		Assert.Equal (97f, Obj ("resumeButton").transform.localPosition.y, 1);
-		Do ("key Escape", "wait 0.5");
+		Do ("send MainObj restartFunction", "wait 0.5");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.False (Obj ("InGamePanel").activeSelf);
+		Assert.True (M._1player && M.cpuMode && M.redTeamScore == 0 && Label ("redScoreStatusLabel0") == "0");
 		PlayerPrefs.SetInt ("isThisTournamentMatch", 1);
+		Do ("key Escape", "wait 0.5", "send MainObj restartFunction", "wait 0.5");
+		Assert.True (M.youcantrestartFlag && Obj ("youcantrestartPanel").activeSelf);
+		Do ("key Escape", "wait 0.5");
+		Assert.False (M.youcantrestartFlag);
+		Assert.Equal (0f, Get<TweenAlpha> ("youcantrestartPanel").value);
+		Assert.Equal (0f, Time.timeScale);
+		Do ("key Escape", "wait 0.5");
+		Assert.Equal (1f, Time.timeScale);
+		Assert.False (Obj ("InGamePanel").activeSelf || Obj ("youcantrestartPanel").activeSelf);
 		Do ("send MainObj returnMenuinGame", "wait 0.5");
 		Assert.True (M._1player && Obj ("tournamentSurePanel").activeSelf);
 		Do ("key Escape", "wait 0.5");
@@ -202,6 +221,10 @@ public class JobTests : GameTest {
 		PlayerPrefs.SetInt ("isThisTournamentMatch", 0);
 		Assert.Contains ("Ad Showd", Do ("send MainObj returnMenuinGame", "wait 0.5"));
 		Assert.False (M._1player);
+		Do ("send MainObj settingsMenuIn", "wait 0.1");
+		Assert.True (Obj ("settingsPanel").activeSelf);
+		Do ("key Escape", "wait 0.5");
+		Assert.False (Obj ("settingsPanel").activeSelf || Obj ("quitPanelObj").activeSelf);
 		Do ("key Escape", "wait 0.1");
 		Assert.True (Obj ("quitPanelObj").activeSelf);
 		Assert.Equal ("3", Label ("quittimercounter"));
@@ -215,17 +238,27 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void MatchSettingsApplyAtTheStart () {
-		Do ("setpref powerUpStatus_ 1", "setpref weatherStatus_ 2");
-		OnePlayerMatch ();
+	public void MatchSettingsChosenOnTheirPanel () {
+		Menu ();
+		GameObject[] ups = Get<powerUps_> ("SoccerBall").powerUpObjs;
+		string[] settings = { "send MainObj powerUpStatus 1", "send MainObj weatherStatus 2", "send MainObj endlessModeChange", "send MainObj oneButtonModeChange" };
+		Do ("send MainMenuButtonsPanel onePlayerStart", "key Y", "wait 0.5");
+		Do (settings);
+		Do ("send MainMenuButtonsPanel onePlayergo", "wait 6.5");
 		Assert.False (M.powerUps);
+		Assert.Equal (ups.Length, Engine.Objects.Count (g => ups.Any (u => u.name == g.name)));
 		Assert.Equal ("snow", M.weatherStatus_);
-		Assert.True (Obj ("snowObj").activeSelf);
-		Assert.False (Obj ("rainObj").activeSelf);
-		Assert.Equal (5, M.goalThreshold);
-		M.endlessMode = true;
-		Do ("wait 0.1");
-		Assert.Equal (500, M.goalThreshold);
+		Assert.True (Obj ("snowObj").activeSelf && !Obj ("rainObj").activeSelf);
+		Assert.True (Obj ("onePlayer_oneButtonMode").activeSelf);
+		Assert.False (Obj ("onePlayer_twoButtonsMode").activeSelf);
+		Goals ("blueGoalTrigger", 5);
+		Assert.False (M.gameEndFlag);
+		Do ("send MainObj returnMenuinGame", "wait 0.5", "send MainMenuButtonsPanel onePlayerStart", "key Y", "wait 0.5");
+		Do ("send MainObj powerUpStatus 0", "send MainObj weatherStatus 0", "send MainObj endlessModeChange", "send MainMenuButtonsPanel onePlayergo", "wait 6.5");
+		Assert.True (M.powerUps && Engine.Objects.Count (g => ups.Any (u => u.name == g.name)) > ups.Length);
+		Assert.False (Obj ("snowObj").activeSelf || Obj ("rainObj").activeSelf);
+		Goals ("blueGoalTrigger", 5);
+		Assert.True (M.gameEndFlag);
 	}
 
 	[Fact]
@@ -256,7 +289,7 @@ public class JobTests : GameTest {
 		Do ("send MainObj getTournamentReward", "send MainObj getTournamentReward", "wait 0.5");
 		Assert.Equal (650, Gold);
 		Assert.Equal ("650", Label ("goldBarLabels2"));
-		Assert.False (M._1player);
+		Assert.False (M._1player || Obj ("endgamePanel").activeSelf);
 		Assert.True (M.cup2.GetComponent<BoxCollider> ().enabled);
 	}
 
@@ -264,10 +297,13 @@ public class JobTests : GameTest {
 	public void RewardedVideoGives120GoldAndClosesGoldPanels () {
 		Do ("setpref currentGold_ 10");
 		Menu ();
-		Do ("send MainObj insuffGoldOpen", "wait 0.1", "send MainObj video_reklam_izle", "wait 3");
+		Do ("send MainObj inGoldPanelOpen", "send MainObj insuffGoldOpen", "wait 0.1");
+		Assert.True (M.inClickGoldOpenFlag && Obj ("clickGoldPanel").activeSelf);
+		Do ("send MainObj video_reklam_izle", "wait 3");
 		Assert.Equal (130, Gold);
 		Assert.Equal ("130", Label ("goldBarLabels1"));
 		Assert.False (M.insufficientGoldOpenFlag || Obj ("insuffPanel").activeSelf);
+		Assert.False (M.inClickGoldOpenFlag || Obj ("clickGoldPanel").activeSelf);
 	}
 
 	[Fact]
@@ -315,7 +351,8 @@ public class JobTests : GameTest {
 	[Fact]
 	public void FullLeaderboardPages () {
 		OnlinePlayer ();
-		Do ("send \"Online Root\" LeaderBoardFullStart", "wait 0.5");
+		Do ("send MainObj leaderBoardFullMenuIn", "send \"Online Root\" LeaderBoardFullStart", "wait 0.5");
+		Assert.True (Obj ("leaderBoardFullPanel").activeSelf);
 		Assert.Equal ("PAGE [FBC000FF]2.[-]", Label ("LPage"));
 		Assert.Equal ("[00ff00]Tester[-]", Label ("LNobjs5"));
 		Assert.False (Obj ("LNobjs6").activeSelf);
@@ -325,17 +362,23 @@ public class JobTests : GameTest {
 		Assert.Equal ("PAGE [FBC000FF]1.[-]", Label ("LPage"));
 		Assert.Equal ("Ayla", Label ("LNobjs0"));
 		Assert.True (Obj ("LNobjs9").activeSelf);
+		Do ("key Escape", "wait 0.5");
+		Assert.False (Obj ("leaderBoardFullPanel").activeSelf);
+		Assert.True (Obj ("MuliplayerMenuPanel").activeSelf);
 	}
 
 	[Fact]
 	public void OnlineRoomMatchAndItsResult () {
 		OnlinePlayer ();
-		Do ("setpref currentGold_ 50", "send \"Online Root\" mpRoom_1", "wait 0.5");
+		Do ("send MainObj openRoomsButtonIn", "setpref currentGold_ 50", "send \"Online Root\" mpRoom_1", "wait 0.5");
 		Assert.True (Obj ("insuffPanel").activeSelf);
 		Assert.Equal (50, Gold);
 		Do ("key Escape", "wait 0.5");
-		OnlineMatch ();
+		Assert.True (Obj ("joinRoomPanelObj").activeSelf);
+		Do ("send \"Online Root\" getHourlyOnlineCount", "wait 0.5");
 		Assert.Equal ("15 Online", Label ("ONLINECOUNT_1"));
+		OnlineMatch ();
+		Assert.False (Obj ("joinRoomPanelObj").activeSelf);
 		Assert.Equal (400, Gold);
 		Assert.True (M._1player && PlayerPrefs.GetInt ("isMultiplayer_") == 1);
 		bool red = PlayerPrefs.GetInt ("currentSide") == 0;
@@ -347,8 +390,16 @@ public class JobTests : GameTest {
 		Do ("send \"Online Root\" updateLastInfoStatus", "wait 0.5");
 		Assert.Equal ("WIN: [ffcc00]1[-]", Label ("myWinCount"));
 		Assert.Equal ("POINT: [ffcc00]25[-]", Label ("myinfoPoint"));
-		Do ("send \"Online Root\" MultiRematchRequestIncoming", "wait 11");
+		Do ("send MainObj RematchRequestMenuIn", "send \"Online Root\" MultiRematchRequestIncoming", "wait 1.1");
+		Assert.True (Obj ("MultiRematchRequestPanel").activeSelf);
+		Assert.Equal ("9.", Label ("RematchRequestCounter"));
+		Do ("wait 10");
 		Assert.Equal ("The opponent has declined your rematch request.", Label ("RematchResultLabel"));
+		Do ("key Escape", "wait 0.5");
+		Assert.False (Obj ("MultiRematchRequestPanel").activeSelf);
+		Assert.True (Obj ("MultiEndGamePanel").activeSelf);
+		Do ("send MainObj returnMenuinGame", "wait 0.5");
+		Assert.False (Obj ("MultiEndGamePanel").activeSelf);
 	}
 
 	[Fact]
@@ -361,10 +412,13 @@ public class JobTests : GameTest {
 		Do ("net on", "wait 3");
 		Assert.False (Obj ("netProblemDetectedPanel").activeSelf);
 		Assert.Equal (1f, Time.timeScale);
-		Do ("net off", "key K", "wait 5");
+		Do ("net off", "wait 5");
 		Assert.Equal ("6.", Label ("netProblemDetectedCounter"));
 		Do ("wait 7");
 		Assert.Equal ("You have been disconnected from server.", Label ("netProblemResultLabel"));
 		Assert.True (Obj ("netProblemDetectedPanel").activeSelf);
+		Do ("send MainObj returnMenuinGame", "wait 0.5", "key Escape", "wait 0.1");
+		Assert.False (Obj ("netProblemDetectedPanel").activeSelf);
+		Assert.True (Obj ("quitPanelObj").activeSelf);
 	}
 }

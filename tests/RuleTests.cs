@@ -32,7 +32,7 @@ public class RuleTests : GameTest {
 	}
 
 	[Fact]
-	public void LostTournamentMatchesEndTheTournament () {
+	public void TournamentEndingsAndALeftMatch () {
 		Do ("setpref currentGold_ 100");
 		Menu ();
 		Do ("send MainObj tournament_1", "send MainObj countrySelect 0", "send MainObj tournamentMatchStart", "wait 0.5");
@@ -51,6 +51,17 @@ public class RuleTests : GameTest {
 		Assert.Equal (0, PlayerPrefs.GetInt ("tournament_1completed_1time"));
 		Do ("send MainObj getTournamentReward", "wait 0.5");
 		Assert.Equal (150, Gold);
+		// A first match won, then left: the fixture starts again at its first match.
+		Do ("send MainObj tournament_1", "send MainObj countrySelect 0", "send MainObj tournamentMatchStart", "wait 0.5");
+		Goals ("blueGoalTrigger", 5);
+		Do ("send MainObj returnMenuinGame", "send MainObj tournamentSureQuitCloseLEAVEGAME", "wait 0.5");
+		Assert.False (Obj ("startSecondMatchAfterFirstWininTournament").activeSelf || Obj ("endgamePanel").activeSelf);
+		Do ("send MainObj tournament_1", "send MainObj tournamentMatchStart", "wait 0.5");
+		Goals ("blueGoalTrigger", 5);
+		Do ("send MainObj FixturStarting", "send MainObj tournamentMatchStart", "wait 0.5");
+		Goals ("blueGoalTrigger", 5);
+		Assert.True (Obj ("champLabel").activeSelf);
+		Assert.False (Obj ("runnerupLabel").activeSelf);
 	}
 
 	[Fact]
