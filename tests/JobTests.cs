@@ -241,10 +241,8 @@ public class JobTests : GameTest {
 	public void MatchSettingsChosenOnTheirPanel () {
 		Menu ();
 		GameObject[] ups = Get<powerUps_> ("SoccerBall").powerUpObjs;
-		string[] settings = { "send MainObj powerUpStatus 1", "send MainObj weatherStatus 2", "send MainObj endlessModeChange", "send MainObj oneButtonModeChange" };
 		Do ("send MainMenuButtonsPanel onePlayerStart", "key Y", "wait 0.5");
-		Do (settings);
-		Do ("send MainMenuButtonsPanel onePlayergo", "wait 6.5");
+		Do ("send MainObj powerUpStatus 1", "send MainObj weatherStatus 2", "send MainObj endlessModeChange", "send MainObj oneButtonModeChange", "send MainMenuButtonsPanel onePlayergo", "wait 6.5");
 		Assert.False (M.powerUps);
 		Assert.Equal (ups.Length, Engine.Objects.Count (g => ups.Any (u => u.name == g.name)));
 		Assert.Equal ("snow", M.weatherStatus_);
