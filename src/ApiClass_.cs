@@ -136,7 +136,7 @@ public class ApiClass_ : MonoBehaviour {
             int fulltimer = 10;
             netProblemDetectedLabel.SetActive(true);
             netProblemDetectedCounter.SetActive(true);
-            RematchRequestBackButton.SetActive(false);
+            netProblemDetectedBackButton.SetActive(false);
             netProblemResultLabel.SetActive(false);
             netProblemDetectedLabel.GetComponent<UILabel>().text = "Network problem detected. Trying reconnecting to server.";
             netProblemDetectedCounter.GetComponent<UILabel>().text = fulltimer.ToString() + ".";
@@ -178,7 +178,7 @@ public class ApiClass_ : MonoBehaviour {
             int fulltimer = 10;
             netProblemDetectedLabel.SetActive(true);
             netProblemDetectedCounter.SetActive(true);
-            RematchRequestBackButton.SetActive(false);
+            netProblemDetectedBackButton.SetActive(false);
             netProblemResultLabel.SetActive(false);
             netProblemDetectedLabel.GetComponent<UILabel>().text = "Network problem detected. Trying reconnecting to server.";
             netProblemDetectedCounter.GetComponent<UILabel>().text = fulltimer.ToString() + ".";
@@ -229,7 +229,7 @@ public class ApiClass_ : MonoBehaviour {
                 failed = true;
                 break;
             }
-            timer += Time.deltaTime;
+            timer += Time.unscaledDeltaTime;
             yield return null;
         }
 
@@ -284,6 +284,7 @@ public class ApiClass_ : MonoBehaviour {
         {
             JsonData data = JsonMapper.ToObject(www.text);
             StartCoroutine(my_func, data);
+            www.Dispose();
         }
         catch (JsonException)
         {
@@ -295,10 +296,10 @@ public class ApiClass_ : MonoBehaviour {
             else
             {
                 print("Sayfa yüklendi. Hata Yok ama Boş sayfa. 3 times - " + my_func);
+                GameObject.Find("MainObj").GetComponent<MainScript>().serverErrorOccurredFirstIn();
             }
 
             www.Dispose();
-            GameObject.Find("MainObj").GetComponent<MainScript>().serverErrorOccurredFirstIn();
         }
 
         yield return new WaitForEndOfFrame();
@@ -500,7 +501,9 @@ public class ApiClass_ : MonoBehaviour {
                 RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
                 rng.GetBytes(randomBytes);
                 int phone_idTemp = 100000 + (int)(BitConverter.ToUInt32(randomBytes, 0) % 899999);
-                string ComputeRandomhash = ComputeHash(phone_idTemp.ToString());
+                byte[] secretBytes = new byte[16];
+                rng.GetBytes(secretBytes);
+                string ComputeRandomhash = ComputeHash(phone_idTemp.ToString() + BitConverter.ToString(secretBytes));
                 char[] charArray = phone_idTemp.ToString().ToCharArray();
                 Array.Reverse(charArray);
                 string s = null;
@@ -508,7 +511,7 @@ public class ApiClass_ : MonoBehaviour {
                 {
                     s += charArray[i];
                 }
-                string ComputeReversedhash = ComputeHash(s);
+                string ComputeReversedhash = ComputeHash(s + BitConverter.ToString(secretBytes));
                 string ComputeTotalhash = ComputeRandomhash + ComputeReversedhash;
                 string Computedhash = ComputeTotalhash.Substring(16, 32);
                 //kaydet
@@ -876,10 +879,10 @@ public class ApiClass_ : MonoBehaviour {
                 GameObject.Find("BluePlayer1").transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Blue_formalar[PlayerPrefs.GetInt("sira_bluepivot")];
                 GameObject.Find("BluePlayer2").transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Blue_formalar[PlayerPrefs.GetInt("sira_blueguard")];
 
-                endDummyBlue1.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Red_formalar[PlayerPrefs.GetInt("sira_bluepivot")];
-                endDummyBlue2.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Red_formalar[PlayerPrefs.GetInt("sira_blueguard")];
-                endDummyRed1.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Blue_formalar[GameObject.Find("MainObj").gameObject.GetComponent<Customization>().oppFoundedForms1[selectedOpponentHomeArrayId]];
-                endDummyRed2.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Blue_formalar[GameObject.Find("MainObj").gameObject.GetComponent<Customization>().oppFoundedForms2[selectedOpponentHomeArrayId]];
+                endDummyBlue1.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Blue_formalar[PlayerPrefs.GetInt("sira_bluepivot")];
+                endDummyBlue2.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Blue_formalar[PlayerPrefs.GetInt("sira_blueguard")];
+                endDummyRed1.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Red_formalar[GameObject.Find("MainObj").gameObject.GetComponent<Customization>().oppFoundedForms1[selectedOpponentHomeArrayId]];
+                endDummyRed2.transform.FindChild("Base_mesh").gameObject.GetComponent<SkinnedMeshRenderer>().material.mainTexture = c.Red_formalar[GameObject.Find("MainObj").gameObject.GetComponent<Customization>().oppFoundedForms2[selectedOpponentHomeArrayId]];
                 print(PlayerPrefs.GetInt("sira_blueguard") + "--" + PlayerPrefs.GetInt("sira_bluepivot"));
             }
         }
@@ -1047,7 +1050,7 @@ public class ApiClass_ : MonoBehaviour {
                 }
 
             }
-            
+            oppCount = Math.Min(oppCount, data["users"].Count);
             for (int i = 0; i < oppCount; i++)
             {
                 opponentId[i] = data["users"][i][0].ToString();
@@ -1454,7 +1457,7 @@ public class ApiClass_ : MonoBehaviour {
         if (PlayerPrefs.GetString("netStatus_") == "NetVerified" && GameObject.Find("MainObj").gameObject.GetComponent<MainScript>().mpRoomEnterSpamFlag && PlayerPrefs.GetInt("isMultiplayer_") == 0)
         {
             print("mp room 1");
-            if (PlayerPrefs.GetInt("currentGold_") >= 350)
+            if (PlayerPrefs.GetInt("currentGold_") >= 300)
             {
                 PlayerPrefs.SetString("lastJoinedRoomId", "2");
                 string url = "http://game-api.example/games/futboloyunu/import.php?getUsers2&user_id="+PlayerPrefs.GetString("myUserID")+"&score_limit=200"+"&hash="+PlayerPrefs.GetString("currentHash");

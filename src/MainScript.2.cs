@@ -229,9 +229,11 @@ public partial class MainScript : MonoBehaviour {
 	
 	void Update () {
 	    
+#if UNITY_EDITOR
 		if(Input.GetKeyDown(KeyCode.KeypadPlus)){
 			PlayerPrefs.DeleteAll();
 		}
+#endif
 
 		if(playersUpdateReset){
 		}

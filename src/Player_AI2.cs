@@ -52,10 +52,10 @@ public class Player_AI2 : MonoBehaviour
         StopCoroutine("AI_TurnNormalMode");
         StopCoroutine("firstkickFunc");
 
-        // Releases the blue kick so the button is not left held by a coroutine that was stopped
+        // Releases both kicks so neither button is left held by a coroutine that was stopped
         // between hold and release.
         GameObject.Find("ControlButtonsPanel").gameObject.GetComponent<PlayerButtonControls>().twoplayersBlue_onebuttonmodeKickRelease();
-        GameObject.Find("ControlButtonsPanel").gameObject.GetComponent<PlayerButtonControls>().twoplayersBlue_onebuttonmodeKickRelease();
+        GameObject.Find("ControlButtonsPanel").gameObject.GetComponent<PlayerButtonControls>().twoplayersRed_onebuttonmodeKickRelease();
         
         canKick = true;
         canKick2 = true;

@@ -99,6 +99,7 @@ public class selnonia_ads : MonoBehaviour {
 	
 	IEnumerator getAllAdsDataRoutin (WWW adsList) {
 		yield return adsList;
+		if (adsList.error != null) yield break;
 		JsonData data = JsonMapper.ToObject(adsList.text);
 
 			if (data.IsObject) {

@@ -52,6 +52,8 @@ public class JobTests : GameTest {
 		Do ("send ControlButtonsPanel twoplayersRed_onebuttonmodeKickHold");
 		Assert.True (Get<PlayerController2> ("RedPlayer1").isShootingNow && Get<PlayerController2> ("RedPlayer2").isShootingNow);
 		Assert.True (Get<Rigidbody> ("RedPlayer1").velocity.y > 0);
+		Do ("setpref currentGold_ 70", "key KeypadPlus", "wait 0.1");
+		Assert.Equal (70, Gold);
 	}
 
 	[Fact]
@@ -375,7 +377,8 @@ public class JobTests : GameTest {
 		Assert.True (Obj ("joinRoomPanelObj").activeSelf);
 		Do ("send \"Online Root\" getHourlyOnlineCount", "wait 0.5");
 		Assert.Equal ("15 Online", Label ("ONLINECOUNT_1"));
-		OnlineMatch ();
+		Get<ApiClass_> ("Online Root").ONLINECOUNT_1int = 18; // as counted when three more were online
+		Do ("setpref currentGold_ 500", "send \"Online Root\" mpRoom_1", "wait 12");
 		Assert.False (Obj ("joinRoomPanelObj").activeSelf);
 		Assert.Equal (400, Gold);
 		Assert.True (M._1player && PlayerPrefs.GetInt ("isMultiplayer_") == 1);
@@ -418,5 +421,10 @@ public class JobTests : GameTest {
 		Do ("send MainObj returnMenuinGame", "wait 0.5", "key Escape", "wait 0.1");
 		Assert.False (Obj ("netProblemDetectedPanel").activeSelf);
 		Assert.True (Obj ("quitPanelObj").activeSelf);
+		Do ("wait 3.5", "net on", "wait 1");
+		OnlineMatch ();
+		Do ("net off", "wait 1");
+		Assert.True (Obj ("netProblemDetectedPanel").activeSelf);
+		Assert.False (Obj ("netProblemDetectedBackButton").activeSelf);
 	}
 }
