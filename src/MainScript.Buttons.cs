@@ -30,7 +30,7 @@ public partial class MainScript : MonoBehaviour {
 		resetAllVariablesForQuit ();
 		// Recording is stopped only when replay mode is on, the Everyplay object exists, it is
 		// recording, and the game is not multiplayer.
-		if(replayMode && (bool)GameObject.Find("Everyplay") && Everyplay.IsRecording() && PlayerPrefs.GetInt("isMultiplayer_")==0){
+		if(replayMode && GameObject.Find("Everyplay") && Everyplay.IsRecording() && PlayerPrefs.GetInt("isMultiplayer_")==0){
 			GameObject.Find("Everyplay").gameObject.GetComponent<EveryplayRecButtons>().StopRecording();
 		}
 	}
@@ -722,7 +722,7 @@ public partial class MainScript : MonoBehaviour {
 		multiplayer_blue_twobuttonsOut ();
 		cpuvscpuOut ();
 		resetAllVariablesForQuit ();
-		if(replayMode && (bool)GameObject.Find("Everyplay") && Everyplay.IsRecording() && PlayerPrefs.GetInt("isMultiplayer_")==0){
+		if(replayMode && GameObject.Find("Everyplay") && Everyplay.IsRecording() && PlayerPrefs.GetInt("isMultiplayer_")==0){
 			GameObject.Find("Everyplay").gameObject.GetComponent<EveryplayRecButtons>().StopRecording();
 		}
 		
@@ -751,7 +751,7 @@ public partial class MainScript : MonoBehaviour {
 			multiplayer_blue_twobuttonsOut ();
 			cpuvscpuOut ();
 			resetAllVariablesForQuit ();
-			if(replayMode && (bool)GameObject.Find("Everyplay") && Everyplay.IsRecording() && PlayerPrefs.GetInt("isMultiplayer_")==0){
+			if(replayMode && GameObject.Find("Everyplay") && Everyplay.IsRecording() && PlayerPrefs.GetInt("isMultiplayer_")==0){
 				GameObject.Find("Everyplay").gameObject.GetComponent<EveryplayRecButtons>().StopRecording();
 			}
 

@@ -46,19 +46,19 @@ public class powerUps_Taken : MonoBehaviour {
 		// the sound and cloud still play but nothing changes and the pickup stays.
 		if (thisPowerUp=="yellow") {
 		
-		if ((this.gameObject).name=="YELLOWpowerupballBiggerObj") {
+		if (this.gameObject.name=="YELLOWpowerupballBiggerObj") {
 			u.ballBig();
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="YELLOWpowerupballSmallerObj") {
+		if (this.gameObject.name=="YELLOWpowerupballSmallerObj") {
 			u.ballSmall();
 			Destroy(this.gameObject);
 		}
 		
 		} else if (thisPowerUp=="green") {
 		
-		if ((this.gameObject).name=="GREENpowerupHeadOwnIncrease") {
+		if (this.gameObject.name=="GREENpowerupHeadOwnIncrease") {
 			// The player index is 0 when lastHit is "red" and 1 when it is "blue". "Own" effects
 			// go to the last hitter and "Opp" effects to the other player. For any other lastHit
 			// the pickup is still destroyed with no effect.
@@ -71,7 +71,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="GREENpowerupHeadOppDecrease") {
+		if (this.gameObject.name=="GREENpowerupHeadOppDecrease") {
 			if (u.lastHit=="red") {
 				u.PlayerHeadDecrease(1);
 			} else if (u.lastHit=="blue") {
@@ -82,7 +82,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="GREENpowerupPlayerJumpIncrease") {
+		if (this.gameObject.name=="GREENpowerupPlayerJumpIncrease") {
 			if (u.lastHit=="red") {
 				u.PlayerJumpIncrease(0);
 			} else if (u.lastHit=="blue") {
@@ -94,7 +94,7 @@ public class powerUps_Taken : MonoBehaviour {
 		}
 		
 		// Freeze lands on the opponent of the last hitter.
-		if ((this.gameObject).name=="GREENpowerupPlayerOppFreeze") {
+		if (this.gameObject.name=="GREENpowerupPlayerOppFreeze") {
 			if (u.lastHit=="red") {
 				u.PlayerFreeze(1);
 			} else if (u.lastHit=="blue") {
@@ -105,7 +105,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="GREENpowerupBasketSmaller") {
+		if (this.gameObject.name=="GREENpowerupBasketSmaller") {
 			if (u.lastHit=="red") {
 				u.PlayerBasketDecrease(0);
 			} else if (u.lastHit=="blue") {
@@ -115,7 +115,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 			
-		if ((this.gameObject).name=="GREENpowerupBasketOwnDecrease") {
+		if (this.gameObject.name=="GREENpowerupBasketOwnDecrease") {
 			if (u.lastHit=="red") {
 				u.PlayerBasketDecrease(0);
 			} else if (u.lastHit=="blue") {
@@ -125,7 +125,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="GREENpowerupBasketOppIncrease") {
+		if (this.gameObject.name=="GREENpowerupBasketOppIncrease") {
 			if (u.lastHit=="red") {
 				u.PlayerBasketIncrease(1);
 			} else if (u.lastHit=="blue") {
@@ -137,7 +137,7 @@ public class powerUps_Taken : MonoBehaviour {
 		
 		} else if (thisPowerUp=="red") {
 		
-		if ((this.gameObject).name=="REDpowerupHeadOppIncrease") {
+		if (this.gameObject.name=="REDpowerupHeadOppIncrease") {
 			if (u.lastHit=="red") {
 				u.PlayerHeadIncrease(1);
 			} else if (u.lastHit=="blue") {
@@ -147,7 +147,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="REDpowerupHeadOwnDecrease") {
+		if (this.gameObject.name=="REDpowerupHeadOwnDecrease") {
 			if (u.lastHit=="red") {
 				u.PlayerHeadDecrease(0);
 			} else if (u.lastHit=="blue") {
@@ -157,7 +157,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="REDpowerupPlayerJumpDecrease") {
+		if (this.gameObject.name=="REDpowerupPlayerJumpDecrease") {
 			if (u.lastHit=="red") {
 				u.PlayerJumpDecrease(0);
 			} else if (u.lastHit=="blue") {
@@ -167,7 +167,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="REDpowerupPlayerOwnFreeze") {
+		if (this.gameObject.name=="REDpowerupPlayerOwnFreeze") {
 			if (u.lastHit=="red") {
 				u.PlayerFreeze(0);
 			} else if (u.lastHit=="blue") {
@@ -177,7 +177,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="REDpowerupBasketBigger") {
+		if (this.gameObject.name=="REDpowerupBasketBigger") {
 			if (u.lastHit=="red") {
 				u.PlayerBasketIncrease(0);
 			} else if (u.lastHit=="blue") {
@@ -187,7 +187,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 			
-		if ((this.gameObject).name=="REDpowerupBasketOppDecrease") {
+		if (this.gameObject.name=="REDpowerupBasketOppDecrease") {
 			if (u.lastHit=="red") {
 				u.PlayerBasketDecrease(1);
 			} else if (u.lastHit=="blue") {
@@ -197,7 +197,7 @@ public class powerUps_Taken : MonoBehaviour {
 			Destroy(this.gameObject);
 		}
 		
-		if ((this.gameObject).name=="REDpowerupBasketOwnIncrease") {
+		if (this.gameObject.name=="REDpowerupBasketOwnIncrease") {
 			if (u.lastHit=="red") {
 				u.PlayerBasketIncrease(0);
 			} else if (u.lastHit=="blue") {

@@ -16,7 +16,7 @@ public class shooterShoot : MonoBehaviour {
 	
 		canShoot=true;
 	
-			(((((gameObject.transform.FindChild("New Sprite")).gameObject).GetComponent<SpriteRenderer>()) as SpriteRenderer)).color=greenColor;
+			gameObject.transform.FindChild("New Sprite").gameObject.GetComponent<SpriteRenderer>().color=greenColor;
 			
 	}
 	
@@ -39,14 +39,14 @@ public class shooterShoot : MonoBehaviour {
 		GameObject.Find("effectSource").gameObject.GetComponent<effectController>().PotayaCarpma();
 		GameObject.Find("effectSource").gameObject.GetComponent<effectController>().PotayaCarpma();
 		
-		if ((gameObject).name=="shooterLeft") {			
+		if (gameObject.name=="shooterLeft") {			
 		// The left launcher pushes right (+260); any other name pushes left (-260). Both push 350
 		// upward.
 		coll.rigidbody.AddForce(new Vector2 (260f, 350f));
-		(((((gameObject.transform.FindChild("New Sprite")).gameObject).GetComponent<SpriteRenderer>()) as SpriteRenderer)).color=redColor;
+		gameObject.transform.FindChild("New Sprite").gameObject.GetComponent<SpriteRenderer>().color=redColor;
 		} else {
 			coll.rigidbody.AddForce(new Vector2 (-260f, 350f));
-		(((((gameObject.transform.FindChild("New Sprite")).gameObject).GetComponent<SpriteRenderer>()) as SpriteRenderer)).color=redColor;
+		gameObject.transform.FindChild("New Sprite").gameObject.GetComponent<SpriteRenderer>().color=redColor;
 		}
 		
 		
@@ -66,7 +66,7 @@ public class shooterShoot : MonoBehaviour {
 
 		yield return new WaitForSeconds (1);
 
-		(((((gameObject.transform.FindChild("New Sprite")).gameObject).GetComponent<SpriteRenderer>()) as SpriteRenderer)).color=greenColor;
+		gameObject.transform.FindChild("New Sprite").gameObject.GetComponent<SpriteRenderer>().color=greenColor;
 
 		canShoot=true;
 
