@@ -252,7 +252,7 @@ public class ApiClass_ : MonoBehaviour {
         {
             if (sayac < 2)
             {
-                print("Yüklendi ama hata var  - " + my_func + " = " + www.error.ToString());
+                print("Yüklendi ama hata var  - " + my_func + " = " + www.error);
                 StartCoroutine(getRequest(url, 0, false, my_func, sayac + 1));
             }
             else
@@ -263,7 +263,7 @@ public class ApiClass_ : MonoBehaviour {
             www.Dispose();
             yield break;
         }
-        else if (www.text.ToString() == string.Empty)
+        else if (www.text == string.Empty)
         {
             if (sayac < 2)
             {
@@ -518,14 +518,14 @@ public class ApiClass_ : MonoBehaviour {
                 PlayerPrefs.SetString("phone_id", phone_idTemp.ToString());
                 PlayerPrefs.SetString("currentHash", Computedhash);
 
-                string url = "http://game-api.example/games/futboloyunu/import.php?openGame&phone_id=" + PlayerPrefs.GetString("phone_id").ToString() + "&hash=" + PlayerPrefs.GetString("currentHash");
+                string url = "http://game-api.example/games/futboloyunu/import.php?openGame&phone_id=" + PlayerPrefs.GetString("phone_id") + "&hash=" + PlayerPrefs.GetString("currentHash");
                 StartCoroutine(getRequest(url, 0, false, "firstRegistration", 0));
                 PlayerPrefs.SetInt("firstTimeOpen", 1);
             }
             else if (PlayerPrefs.GetInt("firstTimeOpen") == 1)
             {
                 doesRegisterRequired = false;
-                string url = "http://game-api.example/games/futboloyunu/import.php?openGame&phone_id=" + PlayerPrefs.GetString("phone_id").ToString() + "&hash=" + PlayerPrefs.GetString("currentHash");
+                string url = "http://game-api.example/games/futboloyunu/import.php?openGame&phone_id=" + PlayerPrefs.GetString("phone_id") + "&hash=" + PlayerPrefs.GetString("currentHash");
                 StartCoroutine(getRequest(url, 0, false, "firstRegistration", 0));
             }
         }
@@ -658,7 +658,7 @@ public class ApiClass_ : MonoBehaviour {
 				PlayerPrefs.SetString("myCurrentMultiplayerScore",data["score"].ToString());
                 myCurrentlyScore = int.Parse(data["score"].ToString());
 				myinfoRanking.gameObject.GetComponent<UILabel>().text = "RANK: [ffcc00]"+data["position"].ToString()+"[-]";
-                myCurrentlyRank = int.Parse((data["position"].ToString()).ToString());
+                myCurrentlyRank = int.Parse(data["position"].ToString());
 				string url = "http://game-api.example/games/futboloyunu/import.php?getSeasonInfo&user_id="+PlayerPrefs.GetString("myUserID")+"&phone_id="+PlayerPrefs.GetString("phone_id")+"&hash="+PlayerPrefs.GetString("currentHash");
 				StartCoroutine(getRequest(url,0,false,"getSeasonInfo",0));
 			}
@@ -698,7 +698,7 @@ public class ApiClass_ : MonoBehaviour {
             PlayerPrefs.SetString("myCurrentMultiplayerScore", data["score"].ToString());
             myCurrentlyScore = int.Parse(data["score"].ToString());
             myinfoRanking.gameObject.GetComponent<UILabel>().text = "RANK: [ffcc00]" + data["position"].ToString() + "[-]";
-            myCurrentlyRank = int.Parse((data["position"].ToString()).ToString());
+            myCurrentlyRank = int.Parse(data["position"].ToString());
         }
         yield return new WaitForEndOfFrame();
     }
@@ -1214,7 +1214,7 @@ public class ApiClass_ : MonoBehaviour {
         if (currentPage != lastPage)
         {
             currentPage++;
-            string url2 = "http://game-api.example/games/futboloyunu/import.php?getBoard&user_id=" + PlayerPrefs.GetString("myUserID") + "&page=" + (currentPage).ToString() + "&hash=" + PlayerPrefs.GetString("currentHash");
+            string url2 = "http://game-api.example/games/futboloyunu/import.php?getBoard&user_id=" + PlayerPrefs.GetString("myUserID") + "&page=" + currentPage.ToString() + "&hash=" + PlayerPrefs.GetString("currentHash");
             StartCoroutine(getRequest(url2, 0, false, "FullleaderBoard", 0));
         }
 
@@ -1224,7 +1224,7 @@ public class ApiClass_ : MonoBehaviour {
         if (currentPage != 1)
         {
             currentPage--;
-            string url2 = "http://game-api.example/games/futboloyunu/import.php?getBoard&user_id=" + PlayerPrefs.GetString("myUserID") + "&page=" + (currentPage).ToString() + "&hash=" + PlayerPrefs.GetString("currentHash");
+            string url2 = "http://game-api.example/games/futboloyunu/import.php?getBoard&user_id=" + PlayerPrefs.GetString("myUserID") + "&page=" + currentPage.ToString() + "&hash=" + PlayerPrefs.GetString("currentHash");
             StartCoroutine(getRequest(url2, 0, false, "FullleaderBoard", 0));
         }
         
@@ -1290,15 +1290,14 @@ public class ApiClass_ : MonoBehaviour {
             LPage.GetComponent<UILabel>().text = "PAGE [FBC000FF]" + currentPage.ToString()+".[-]";
             for (int i = 0; i < 10; i++)
             {
-                Lobjs[i].GetComponent<UILabel>().text = "[ff0000]"+(i).ToString()+".[-]";
+                Lobjs[i].GetComponent<UILabel>().text = "[ff0000]"+i.ToString()+".[-]";
                 LNobjs[i].GetComponent<UILabel>().text = "Loading...";
                 LSobjs[i].GetComponent<UILabel>().text = "0";
                 LWobjs[i].GetComponent<UILabel>().text = "0";
                 LLobjs[i].GetComponent<UILabel>().text = "0";
             }
 
-            int openTabsCount = ((data["users"].Count));
-            int closedTabsCount = 10 - (((data["users"].Count)));
+            int openTabsCount = data["users"].Count;
 
             for (int i = 0; i < openTabsCount; i++)
             {

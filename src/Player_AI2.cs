@@ -67,8 +67,7 @@ public class Player_AI2 : MonoBehaviour
     /// most one extra kick in that time.
     /// </summary>
     IEnumerator canKick2Changer() {
-        float q = UnityEngine.Random.Range(0.4f, 1f);
-        yield return new WaitForSeconds(q);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(0.4f, 1f));
         canKick2 = true;
     }
 
@@ -148,8 +147,7 @@ public class Player_AI2 : MonoBehaviour
             }
         }
 
-        float t = UnityEngine.Random.Range(0.1f, 0.4f);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.4f));
 
 
         // With "isMultiplayer_" at 0 the release always happens, even after macBittimi is set, so
@@ -173,8 +171,7 @@ public class Player_AI2 : MonoBehaviour
             GameObject.Find("ControlButtonsPanel").gameObject.GetComponent<PlayerButtonControls>().twoplayersBlue_onebuttonmodeKickRelease();
         }
 
-        t = UnityEngine.Random.Range(1f, 2.5f);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(1f, 2.5f));
         canKick = true;
     }
     /// <summary>
@@ -195,8 +192,7 @@ public class Player_AI2 : MonoBehaviour
             }
         }
 
-        float t = UnityEngine.Random.Range(0.1f, 0.4f);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.4f));
 
         if (PlayerPrefs.GetInt ("isMultiplayer_") == 0) {
             GameObject.Find("ControlButtonsPanel").gameObject.GetComponent<PlayerButtonControls>().twoplayersBlue_onebuttonmodeKickRelease();

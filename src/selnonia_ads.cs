@@ -52,7 +52,6 @@ public class selnonia_ads : MonoBehaviour {
 
 
 	private void getAllAdsData(){
-		WWWForm adsDataForm = new WWWForm();
 		if (Application.platform == RuntimePlatform.Android) {
 			WWW adsList = new WWW("http://ads.example/games/Cubic_Soccer_3D/export/oyun_reklam?device=android");
 			StartCoroutine(getAllAdsDataRoutin(adsList));
