@@ -210,7 +210,7 @@ public class ApiClass_ : MonoBehaviour {
         }
     }
     #region callFunctionLikeGetRequest
-    IEnumerator lead_2(JsonData data)
+    IEnumerator getTime(JsonData data)
     {
         if ((int)data["status"] == 1)
         {

@@ -770,7 +770,7 @@ public partial class MainScript : MonoBehaviour {
 		
 	}
 
-	// Panels that open and close, in the pattern of seniorNeedOpen and seniorNeedClose.
+	// Panels that open and close.
 	void panelIn(GameObject g){
 		g.SetActive (true);
 		TweenAlpha.Begin (g, 0.3f, 1f);
@@ -991,7 +991,7 @@ public partial class MainScript : MonoBehaviour {
 		quitFlag = false;
 	}
 
-	// Play. The ball in the red goal is a blue goal; the side that conceded kicks off next.
+	// The ball in the red goal is a blue goal; the side that conceded kicks off next.
 	public IEnumerator blueGoal_InFunction(){
 		blueTeamScore++;
 		totalGoalCount++;

@@ -23,7 +23,7 @@ public class Player_AI2 : MonoBehaviour
 
     Transform ballPoint;
 
-    GameObject p1, p2, p3, p4;
+    GameObject bluePlayer1, bluePlayer2, redPlayer1, redPlayer2;
 
     MainScript m;
     
@@ -35,10 +35,10 @@ public class Player_AI2 : MonoBehaviour
 
         canJumpNow_ExternalFactor = true;
 
-        p1 = GameObject.Find("BluePlayer1").gameObject;
-        p2 = GameObject.Find("BluePlayer2").gameObject;
-        p3 = GameObject.Find("RedPlayer1").gameObject;
-        p4 = GameObject.Find("RedPlayer2").gameObject;
+        bluePlayer1 = GameObject.Find("BluePlayer1").gameObject;
+        bluePlayer2 = GameObject.Find("BluePlayer2").gameObject;
+        redPlayer1 = GameObject.Find("RedPlayer1").gameObject;
+        redPlayer2 = GameObject.Find("RedPlayer2").gameObject;
 
         startWaitFlag = true;
         m = GameObject.Find("MainObj").GetComponent<MainScript>();
@@ -85,7 +85,7 @@ public class Player_AI2 : MonoBehaviour
 
             // Either blue player within 5.5 units of the ball triggers an immediate kick,
             // restarting any kick in progress.
-            if (Vector2.Distance(p1.gameObject.transform.position, ballPoint.position)<5.5f || Vector2.Distance(p2.gameObject.transform.position, ballPoint.position) < 5.5f)
+            if (Vector2.Distance(bluePlayer1.gameObject.transform.position, ballPoint.position)<5.5f || Vector2.Distance(bluePlayer2.gameObject.transform.position, ballPoint.position) < 5.5f)
             {
                 if (canKick2 && !startWaitFlag)
                 {

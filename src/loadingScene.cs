@@ -27,20 +27,20 @@ public class loadingScene : MonoBehaviour {
 		  }
 		}
 
-		IEnumerator aww () {
+		IEnumerator showProgress () {
 			yield return new WaitForSeconds(0.02f);
 				loadingText.GetComponent<Text>().text =  "% " + async.progress.ToString ();
 
 		if(async != null && async.progress == 0.9f) {
 			yuklendimiamkq ();
 		} else {
-			StartCoroutine(aww());
+			StartCoroutine(showProgress());
 		}
 		}
 
 	void Start () {
 		StartCoroutine(sahneyukle());
-		StartCoroutine (aww ());
+		StartCoroutine (showProgress ());
 		
 	}
 	}
